@@ -156,7 +156,7 @@ public class LevelsMenuScript : MonoBehaviour
 		public void Update () {
 			// Escape, which is also the Android back key, returns to the main menu scene.
 			if(Input.GetKeyDown(KeyCode.Escape))
-				Application.LoadLevel("MainMenu");
+				Application.LoadLevel("main manu");
 		}
 		
 		

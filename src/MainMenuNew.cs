@@ -161,6 +161,7 @@ public class MainMenuNew : MonoBehaviour {
             Application.LoadLevel("levelmenu");
         }
         if (GUI.Button(this.ratePos, "", this.rateStyle)) {
+            Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.crane.simulator");
         }
         if (GUI.Button(this.morePos, "", this.moreStyle)) {
             Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
@@ -170,6 +171,10 @@ public class MainMenuNew : MonoBehaviour {
         }
     }
     public virtual void showAboutWindow() {
+        GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
+        if (GUI.Button(this.backPos, "", this.backStyle)) {
+            showAbout = false;
+        }
     }
     /// <summary>
     /// Maps a y value in the 480-high design to screen pixels, truncating toward zero. For example,

@@ -583,7 +583,7 @@ public class PlayerCar_Script : MonoBehaviour
 
 	public virtual  void  PlayMusic()
 	{
-		if (Sound.is_Sound_On)
+		if (MainMenuNew.IsSound)
 		{
 			GetComponent<AudioSource>().Play();
 		}
