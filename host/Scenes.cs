@@ -103,6 +103,7 @@ public static class Scenes {
 		truck.AddComponent<AudioSource>();
 		PlayerCar_Script car = truck.AddComponent<PlayerCar_Script>();
 		truck.AddComponent<dumpertuchsteering>();
+		truck.AddComponent<SkiddingScript>();
 		car.FrontLeftWheel = Wheel("TruckFrontLeft", truck, -1, 2); car.FrontRightWheel = Wheel("TruckFrontRight", truck, 1, 2);
 		car.RearLeftWheel = Wheel("TruckRearLeft", truck, -1, -2); car.RearRightWheel = Wheel("TruckRearRight", truck, 1, -2);
 		car.GearRatio = new float[] { 4.31f, 2.71f, 1.88f, 1.41f, 1.13f, 0.93f };
