@@ -37,9 +37,9 @@ namespace UnityEngine {
 
 		/// <summary>Clears the scene, time, input and pending work, as a fresh start of the player.</summary>
 		public static void Reset() {
-			foreach (GameObject o in objects) o.destroyed = true;
-			objects.Clear(); invokes.Clear(); coroutines.Clear(); Output.Clear(); Drawn.Clear();
-			loading = null; pendingLevel = -1; QuitRequested = false;
+			Unload();
+			Output.Clear(); Drawn.Clear();
+			pendingLevel = -1; QuitRequested = false;
 			Time.timeScale = 1; Time.time = 0; Time.timeSinceLevelLoad = 0;
 			Application.loadedLevel = 0; Application.loadedLevelName = null;
 			Input.Reset();
@@ -48,14 +48,19 @@ namespace UnityEngine {
 
 		/// <summary>Loads a scene now, by build index.</summary>
 		public static void Load(int level) {
-			foreach (GameObject o in objects) o.destroyed = true;
-			objects.Clear(); invokes.Clear(); coroutines.Clear();
-			loading = null;
+			Unload();
 			Time.timeSinceLevelLoad = 0;
 			Application.loadedLevel = level;
 			Application.loadedLevelName = BuildList[level];
 			Log("scene: " + BuildList[level]);
 			BuildScene(BuildList[level]);
+		}
+
+		// The scene's objects go, and with them their pending Invokes, coroutines and async load.
+		static void Unload() {
+			foreach (GameObject o in objects) o.destroyed = true;
+			objects.Clear(); invokes.Clear(); coroutines.Clear();
+			loading = null;
 		}
 
 		internal static void RequestLoad(int level) {
