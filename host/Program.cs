@@ -53,8 +53,8 @@ public static class Host {
 				case "load": Engine.Load(int.TryParse(w[1], out int n) ? n : Array.IndexOf(BuildList, w[1])); break;
 				default: Console.WriteLine("unknown command: " + w[0]); break;
 			}
-		} catch (Exception e) when (!(e is OutOfMemoryException)) {
-			Engine.Log("error: " + line + ": " + e.Message);
+		} catch (Exception e) {
+			Engine.Log("error: " + line + ": " + (e.InnerException ?? e).Message);
 		}
 	}
 

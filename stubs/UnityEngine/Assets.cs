@@ -34,7 +34,7 @@ namespace UnityEngine {
 	}
 
 	public static class PlayerPrefs {
-		const string File_ = "PlayerPrefs";
+		const string FileName = "PlayerPrefs";
 		static Dictionary<string, object> values;
 
 		// Read back from the file in the working directory the first time they are used.
@@ -42,8 +42,8 @@ namespace UnityEngine {
 			get {
 				if (values != null) return values;
 				values = new Dictionary<string, object>();
-				if (File.Exists(File_))
-					foreach (string[] p in File.ReadAllLines(File_).Select(l => l.Split('\t')).Where(p => p.Length == 3))
+				if (File.Exists(FileName))
+					foreach (string[] p in File.ReadAllLines(FileName).Select(l => l.Split('\t')).Where(p => p.Length == 3))
 						values[p[1]] = p[0] == "int" ? (object)int.Parse(p[2]) : p[2];
 				return values;
 			}
@@ -54,7 +54,7 @@ namespace UnityEngine {
 		public static void SetString(string key, string value) { Values[key] = value; }
 		public static void DeleteAll() { Values.Clear(); }
 		public static void Save() {
-			File.WriteAllLines(File_, Values.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
+			File.WriteAllLines(FileName, Values.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
 		}
 	}
 
