@@ -108,6 +108,7 @@ public static class Scenes {
 		car.RearLeftWheel = Wheel("TruckRearLeft", truck, -1, -2); car.RearRightWheel = Wheel("TruckRearRight", truck, 1, -2);
 		car.GearRatio = new float[] { 4.31f, 2.71f, 1.88f, 1.41f, 1.13f, 0.93f };
 		car.EngineTorque = 350;
+		car.BoostButtonActiveText = (Texture)Resources.Load("boost-on");
 		car.totaltarget = totaltarget;
 		car.cemra = Camera("truckCamera", truck, true);
 		Body("truckbed", 0, 1, -1, "parking", false, truck);
@@ -138,7 +139,7 @@ public static class Scenes {
 		Obj("parkarea", 40, 0, 0);
 		vehical_contols controls = Obj("controls").AddComponent<vehical_contols>();
 		controls.lifter_controls = lifter; controls.dumper_controls = truck; controls.dumper_cemra = Find("truckCamera");
-		Obj("radar").AddComponent<Radar>();
+		Obj("radar").AddComponent<Radar>().blip = (Texture)Resources.Load("Radar Map/blip");
 	}
 
 	// Kind 2: the forklift takes the crates off a trailer onto the dock.

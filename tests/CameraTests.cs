@@ -62,6 +62,7 @@ public class CameraTests : Play {
 
 	static Vector3 Blip() {
 		string blip = Engine.Drawn.Single(d => d.EndsWith(" 4x4)"));
+		Assert.StartsWith("texture Radar Map/blip at", blip);
 		float[] r = blip.Substring(blip.LastIndexOf('(') + 1).Split(',', ' ').Take(2).Select(float.Parse).ToArray();
 		return new Vector3(r[0] - 800 * 15 / 130f / 2, r[1] - (480 - 800 * 15 / 130f / 2), 0);
 	}
