@@ -64,8 +64,14 @@ namespace UnityEngine {
 		}
 
 		internal static void RequestLoad(int level) {
-			if (level < 0 || level >= BuildList.Length) Log("error: level " + level + " is not in the build list");
-			else pendingLevel = level;
+			if (InBuildList(level)) pendingLevel = level;
+		}
+
+		// A build index the build list holds; any other is logged as an error.
+		internal static bool InBuildList(int level) {
+			if (level >= 0 && level < BuildList.Length) return true;
+			Log("error: level " + level + " is not in the build list");
+			return false;
 		}
 
 		/// <summary>
@@ -177,8 +183,7 @@ namespace UnityEngine {
 		// Progress rises over the next frames; the scene loads when it reaches 1.
 		public static AsyncOperation LoadLevelAsync(int index) {
 			AsyncOperation op = new AsyncOperation { level = index };
-			if (index < 0 || index >= Engine.BuildList.Length) Engine.Log("error: level " + index + " is not in the build list");
-			else Engine.loading = op;
+			if (Engine.InBuildList(index)) Engine.loading = op;
 			return op;
 		}
 
