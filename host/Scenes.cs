@@ -108,7 +108,7 @@ public static class Scenes {
 		car.RearLeftWheel = Wheel("TruckRearLeft", truck, -1, -2); car.RearRightWheel = Wheel("TruckRearRight", truck, 1, -2);
 		car.GearRatio = new float[] { 4.31f, 2.71f, 1.88f, 1.41f, 1.13f, 0.93f };
 		car.EngineTorque = 350;
-		car.BoostButtonActiveText = (Texture)Resources.Load("boost-on");
+		car.BoostButtonNormalText = (Texture)Resources.Load("boost-off"); car.BoostButtonActiveText = (Texture)Resources.Load("boost-on");
 		car.totaltarget = totaltarget;
 		car.cemra = Camera("truckCamera", truck, true);
 		Body("truckbed", 0, 1, -1, "parking", false, truck);

@@ -30,7 +30,7 @@ public class CarHandling : MonoBehaviour {
         else {
             // Set wheel height to maximum extended suspension distance if
             // the wheel doesn't touch the ground
-            wheelHeight = -Vector3.up * collider.suspensionDistance;
+            wheelHeight.y = -collider.suspensionDistance;
         }
         
         wheelTransform.localPosition = wheelHeight;

@@ -15,6 +15,7 @@ public class CraneControls : MonoBehaviour
 	private bool upperlimit_boolean = true;
 	private bool downlimit_boolean = true;
 	private float rotationspeed = 0.08f;
+	private float liftsoundEnd;
 	private int w;
 	private int h;
 	public GUIStyle AramLUpTexture;
@@ -144,6 +145,14 @@ public class CraneControls : MonoBehaviour
 		
 	}
 
+	// A new copy of the lift sound starts only once the last one has ended.
+	 public virtual void  PlayLiftSound ()
+	{
+		if (Time.time < liftsoundEnd) return;
+		this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+		liftsoundEnd = Time.time + liftersound.length;
+	}
+
 	 /// <summary>
 	 /// Buttons are drawn as screen fractions; e.g. on 1920x1080 the boom-up button sits at x 1613,
 	 /// y 702, size 134x108.
@@ -153,41 +162,40 @@ public class CraneControls : MonoBehaviour
 		GUI.DrawTexture(new Rect((0.834f)*w,(0.582f)*h, 0.08f * w, 0.32f * h),lengtexture);
 		GUI.DrawTexture(new Rect((0.626f)*w,(0.582f)*h, 0.08f * w, 0.32f * h),highttexture);
 		
-		// RepeatButton reports true on each GUI pass while held, so movement and sound repeat; the
+		// RepeatButton reports true on each GUI pass while held, so movement repeats; the
 		// limit flag is tested after the button so it still draws when blocked.
 		if (GUI.RepeatButton (new Rect ((0.84f)*w, (0.65f)*h, 0.07f * w, 0.1f * h),string.Empty,AramLUpTexture)   && upperlimit_boolean)
 		{
 			lefterposition.transform.Translate(new Vector3(0.5f,0f,0f) * Time.deltaTime,Space.Self);
-			// PlayOneShot on every held pass stacks overlapping clips; needs an AudioSource on
-			// this object.
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			// Needs an AudioSource on this object.
+			PlayLiftSound();
 		}
 		if (GUI.RepeatButton (new Rect ((0.84f)*w, (0.8f)*h, 0.07f * w, 0.1f * h) ,string.Empty,AramLDownTexture)   && downlimit_boolean)
 		{
 			lefterposition.transform.Translate(-new Vector3(0.5f,0f,0f) * Time.deltaTime,Space.Self);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 
 		// Only the lower arm limit is enforced; raising the arm has no stop.
 		if (GUI.RepeatButton (new Rect ((0.63f)*w, (0.65f)*h, 0.07f * w, 0.1f * h) ,string.Empty,AramLHUpTexture) )
 		{
 			lefterrotation.transform.Rotate(new Vector3(0,0,1) * Time.deltaTime, rotationspeed);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 		if (GUI.RepeatButton (new Rect ((0.63f)*w, (0.8f)*h, 0.07f * w, 0.1f * h) ,string.Empty,AramLHDownTexture) && lower_boolean)
 		{
 			lefterrotation.transform.Rotate(-new Vector3(0,0,1) * Time.deltaTime, rotationspeed);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 		if (GUI.RepeatButton (new Rect ((0.1f)*w, (0.76f)*h, 0.08f * w, 0.14f * h) ,string.Empty,bodyCLTexture) )
 		{
 			@base.transform.Rotate(-Vector3.up * Time.deltaTime, rotationspeed);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 		if (GUI.RepeatButton (new Rect ((0.2f)*w, (0.76f)*h, 0.08f * w, 0.14f * h) ,string.Empty,bodyCRTexture) )
 		{
 			@base.transform.Rotate(Vector3.up * Time.deltaTime, rotationspeed);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 		
 	}

@@ -394,11 +394,11 @@ public class PlayerCar_Script : MonoBehaviour
 			}
 			if (isBoost)
 			{
-				GUI.DrawTexture(btnBoostRect, BackwardButtonActiveText);
+				GUI.DrawTexture(btnBoostRect, BoostButtonActiveText);
 			}
 			else
 			{
-				GUI.DrawTexture(btnBoostRect, BoostButtonActiveText);
+				GUI.DrawTexture(btnBoostRect, BoostButtonNormalText);
 			}
 			if (isParkingGear)
 			{

@@ -57,7 +57,7 @@ public class PlayerCar_Script22 : MonoBehaviour {
 	public GameObject  front;
 	public GameObject  rightside;
 	public GameObject  top;
-	private CameraAngles cameraCurrentView= CameraAngles.leftside;
+	private CameraAngles cameraCurrentView= CameraAngles.back;
 	
 	public GUIStyle  CameraButtonStyle;
 	private Rect CameraRect;
@@ -530,7 +530,7 @@ public class PlayerCar_Script22 : MonoBehaviour {
 	public virtual void  setCameraView (){
 		
 		// cameraCurrentView holds the view this press activates before moving to the next one.
-		// Start already shows leftside, so the first press keeps leftside.
+		// Start already shows leftside, so it starts at back and the first press shows back.
 		if (cameraCurrentView == CameraAngles.leftside)
 		 {	
 			

@@ -77,7 +77,7 @@ public class PlayerCar_Script23 : MonoBehaviour
 	public GameObject front;
 	public GameObject rightside;
 	public GameObject top;
-	CameraAngles1 cameraCurrentView = CameraAngles1.leftside;
+	CameraAngles1 cameraCurrentView = CameraAngles1.back;
 	public GUIStyle CameraButtonStyle;
 	Rect CameraRect;
 
@@ -217,8 +217,8 @@ public class PlayerCar_Script23 : MonoBehaviour
 		// start sound has begun.
 		GetComponent<AudioSource>().PlayDelayed (2);
 
-		// This matches the starting value of cameraCurrentView, so only the leftside view is
-		// active at first.
+		// Only the leftside view is active at first; cameraCurrentView starts at back, the view
+		// the first press activates.
 		leftside.SetActive(true);
 		back.SetActive(false);
 		front.SetActive(false);

@@ -44,9 +44,9 @@ public class Radar : MonoBehaviour
 	// Use this for initialization
 	public void Start ()
 	{
-		// This replaces any inspector value. If no object carries the "helli" tag, reading
-		// .transform throws and the radar never sets its location.
-		centerObject = GameObject.FindGameObjectWithTag("helli").transform;
+		// The "helli" object replaces any inspector value; without one the inspector value stays.
+		GameObject helli = GameObject.FindGameObjectWithTag("helli");
+		if (helli != null) centerObject = helli.transform;
 		// This replaces the inspector texture with the resource at this path.
 		radarBG = (Texture2D)(Resources.Load("Radar Map/rdar_bg", typeof(Texture2D)));
 		setMapLocation();
@@ -55,6 +55,8 @@ public class Radar : MonoBehaviour
 
 	public void OnGUI ()
 	{
+		// Nothing to centre the radar on yet.
+		if (centerObject == null) return;
 		BlipX = centerObject.transform.position.x * mapScale;
 		BlipY = centerObject.transform.position.z * mapScale;
 	 	// The background is offset by size/2.3 rather than size/2, so it sits slightly right of

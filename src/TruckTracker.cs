@@ -28,6 +28,7 @@ public class TruckTracker
 	public UnityEngine.Transform target;
 	public bool moveForward, moveleft, moveright, moveBackward;
 	public bool Lifterup, Lifterdown;
+	public bool boost;
 	
 	public PlayerCar_Script player;
 	
@@ -75,7 +76,7 @@ public class TruckTracker
 				brake = true; 
 		}
 		if(PlayerCar_Script.btnBoostRect.Contains (bPos))
-			PlayerCar_Script.isBoost = true;
+			PlayerCar_Script.isBoost = boost = true;
 		// Each new touch on the parking button flips the gear once.
 		if(PlayerCar_Script.tglbtnParkingRect.Contains (bPos))
 		{	
@@ -137,7 +138,6 @@ public class TruckTracker
 
 	// Called when the touch ends; releases the pressed controls.
 	public virtual void End() {
-		// isBoost is cleared on every touch end, whichever control the touch was on.
 		if(moveBackward)
 		{
 			moveBackward = false;
@@ -157,8 +157,7 @@ public class TruckTracker
 			PlayerCar_Script.brakevaue = 0;
 			PlayerCar_Script.brakevaue = 0;
 		}
-		
-			PlayerCar_Script.isBoost = false;
-		
+		if(boost)
+			PlayerCar_Script.isBoost = boost = false;
 	}
 }

@@ -17,6 +17,7 @@ public class kliper_movenment : MonoBehaviour
 	public AudioClip liftersound;
 	public AudioClip dumy;
 	private bool isplaying=true;
+	private float liftsoundEnd;
 	 public virtual void  Start ()
 	{
 		LifterUpTexture.normal.background= (Texture2D)Resources.Load("Lifter/Lifterup-off");
@@ -52,18 +53,26 @@ public class kliper_movenment : MonoBehaviour
 		}
 	}
 
+	// A new copy of the lift sound starts only once the last one has ended.
+	 public virtual void  PlayLiftSound ()
+	{
+		if (Time.time < liftsoundEnd) return;
+		this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+		liftsoundEnd = Time.time + liftersound.length;
+	}
+
 	 public virtual void  OnGUI ()
 	{
 		// Button size and place are fractions of the current screen, read on each call.
 		if (GUI.RepeatButton (new Rect (0.01f*Screen.width,0.35f*Screen.height, 0.08f * Screen.width, 0.1f * Screen.height),string.Empty,LifterUpTexture)  && upper_boolean)
 		{
 			lefter.transform.Translate(Vector3.up*(Time.deltaTime),Space.World);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 		if (GUI.RepeatButton (new Rect (0.01f*Screen.width,0.5f*Screen.height, 0.08f * Screen.width, 0.1f * Screen.height),string.Empty,LifterDownTexture)  && lower_boolean)
 		{
 			lefter.transform.Translate(-Vector3.up*(Time.deltaTime),Space.World);
-			this.GetComponent<AudioSource>().PlayOneShot(liftersound);
+			PlayLiftSound();
 		}
 	}
 

@@ -23,13 +23,11 @@ public class unloadbackdoorc : MonoBehaviour
 		
 		// Door stops when its quaternion x is within 0.001 of the target collider's; a rotation
 		// step larger than that band can skip past it and the door keeps turning.
-		if(!(door.transform.rotation.x > uppercollider.transform.rotation.x + 0.001f  || door.transform.rotation.x  < uppercollider.transform.rotation.x - 0.001f))
+		if(IsStopedoor == false && !(door.transform.rotation.x > uppercollider.transform.rotation.x + 0.001f  || door.transform.rotation.x  < uppercollider.transform.rotation.x - 0.001f))
 		{
 		     
 		     IsStopedoor=true;
-		     // Invoke is only requested once, since the flag set above keeps this branch from
-		     // re-arming after the door stops rotating... the check still runs, so Invoke is
-		     // queued every frame while within the band.
+		     // Invoke is requested once: the flag keeps this branch from re-arming.
 		     Invoke("changecemra",1);
 		  
 

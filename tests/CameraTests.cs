@@ -42,7 +42,7 @@ public class CameraTests : Play {
 		Assert.Equal(0, At("cart").eulerAngles.z, 2);
 		Near(new Vector3(0, 0.5f, 1), At("cartFrontWheel").localPosition);
 		Run("set cart Transform.position -10 5 0", "frames 1");
-		Near(new Vector3(0, -0.1f, 0), At("cartFrontWheel").localPosition);
+		Near(new Vector3(0, -0.1f, 1), At("cartFrontWheel").localPosition);
 	}
 
 	[Fact]
@@ -77,6 +77,10 @@ public class CameraTests : Play {
 		Vector3 turned = Blip();
 		Assert.Equal(ahead.magnitude, turned.magnitude, 3);
 		Assert.Equal(0, Vector3.Dot(ahead, turned), 2);
+		// A scene with no "helli" object: the radar waits for one instead of failing.
+		Start(3, "frames 1");
+		Host.Find("arrow").AddComponent<Radar>();
+		Run("frames 2");
 	}
 
 	[Fact]

@@ -69,8 +69,6 @@ public class ForkliftTests : Play {
 		Run("frames 59");
 		Assert.Equal(1, Drawn("box \"Time  02:38\""));
 		string[] views = { "leftside", "back", "front", "rightside", "top" };
-		Run("tap 760 100");
-		Assert.True(Host.Find("leftside").activeSelf);
 		for (int i = 1; i <= 5; i++) {
 			Run("tap 760 100");
 			Assert.Equal(new[] { views[i % 5] }, views.Where(v => Host.Find(v).activeSelf));
@@ -147,7 +145,7 @@ public class ForkliftTests : Play {
 	public void ForkMovesOneUnitASecondBetweenItsMarkers() {
 		Start(1, "frames 1", "hold 40 190", "frames 50");
 		Assert.Equal(3, At("fork").position.y, 2);
-		Assert.True(Printed("audio: lifter plays sound/Lifting"));
+		Assert.Equal(2, Engine.Output.Count(l => l == "audio: lifter plays sound/Lifting"));
 		Run("frames 100");
 		Assert.InRange(At("fork").position.y, 3.9f, 3.93f);
 		Run("release", "frames 1", "hold 40 260", "frames 300");

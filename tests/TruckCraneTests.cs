@@ -28,8 +28,12 @@ public class TruckCraneTests : Play {
 		Assert.True(Host.Find("truckCamera").activeSelf);
 		Run("release", "frames 1", "tap 745 200", "hold 730 370", "frames 2");
 		Assert.Equal(-600 / 4.31f * 0.9f, wheel.motorTorque, 3);
+		Assert.Equal(1, Drawn("texture boost-off"));
 		Run("release", "frames 1", "hold 620 300", "frames 2");
 		Assert.Equal(2 * 600 / 4.31f, wheel.motorTorque, 3);
+		Assert.Equal(1, Drawn("texture boost-on"));
+		Run("hold 40 340 1", "frames 1", "release 1", "frames 2");
+		Assert.True(PlayerCar_Script.isBoost);
 		Run("release", "frames 1", "hold 620 395", "frames 2");
 		Assert.Equal(200, Get<PlayerCar_Script>("truck").RearLeftWheel.brakeTorque);
 		Run("release", "frames 2", "key space", "frames 1");
@@ -106,7 +110,7 @@ public class TruckCraneTests : Play {
 	public void CraneButtonsMoveItOnlyWhileTheTruckIsUnloaded() {
 		Start(3, "frames 1", "hold 530 335", "frames 10", "release");
 		Assert.Equal(20.8f, At("arm").eulerAngles.z, 2);
-		Assert.True(Printed("audio: craneBase plays sound/Lifting"));
+		Assert.Single(Engine.Output, l => l == "audio: craneBase plays sound/Lifting");
 		Run("hold 190 410", "frames 10", "release", "hold 700 335", "frames 10", "release", "frames 1");
 		Assert.Equal(0.8f, At("craneBase").eulerAngles.y, 2);
 		Assert.Equal(2, Drawn("repeatbutton controlls/up"));

@@ -9,7 +9,9 @@ using System.Linq;
 namespace UnityEngine {
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object {
+		public float length;
+	}
 	public class Font : Object { }
 
 	public static class Resources {
@@ -19,11 +21,15 @@ namespace UnityEngine {
 		// The asset at path in Resources/, typed by its extension; null when absent.
 		public static Object Load(string path) {
 			if (loaded.TryGetValue(path, out Object asset)) return asset;
-			foreach (KeyValuePair<string, Type> kind in kinds)
-				if (File.Exists(Path.Combine(AppContext.BaseDirectory, "Resources", path + kind.Key))) {
+			foreach (KeyValuePair<string, Type> kind in kinds) {
+				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + kind.Key);
+				if (File.Exists(file)) {
 					asset = (Object)Activator.CreateInstance(kind.Value);
 					asset.name = path;
+					// A clip lasts its samples after the 44-byte WAV header over the header's byte rate.
+					if (asset is AudioClip clip) clip.length = (new FileInfo(file).Length - 44f) / BitConverter.ToInt32(File.ReadAllBytes(file), 28);
 				}
+			}
 			return loaded[path] = asset;
 		}
 
