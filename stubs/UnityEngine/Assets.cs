@@ -27,7 +27,10 @@ namespace UnityEngine {
 					asset = (Object)Activator.CreateInstance(kind.Value);
 					asset.name = path;
 					// A clip lasts its samples after the 44-byte WAV header over the header's byte rate.
-					if (asset is AudioClip clip) clip.length = (new FileInfo(file).Length - 44f) / BitConverter.ToInt32(File.ReadAllBytes(file), 28);
+					if (asset is AudioClip clip) {
+						byte[] wav = File.ReadAllBytes(file);
+						clip.length = (wav.Length - 44f) / BitConverter.ToInt32(wav, 28);
+					}
 				}
 			}
 			return loaded[path] = asset;
