@@ -39,54 +39,53 @@ public class TouchTracker {
 	}
 	virtual public void Begin(Touch touch) 
 	{
-		bool _true = true;
 		// Touch positions start at the bottom-left but GUI Rects start at the top-left, so y is
 		// flipped before hit-testing the buttons.
-		Vector2 offsetFromCenter = new Vector2(touch.position.x, Screen.height - touch.position.y);
+		Vector2 guiPosition = new Vector2(touch.position.x, Screen.height - touch.position.y);
 		// The forward button drives forward only while isParkingGear is true; when it is false the
 		// same button drives backward.
-		if(PlayerCar_Script22.btnForwardRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script22.btnForwardRect.Contains(guiPosition))
 		{
 			Debug.Log("forword button pressed");
 			PlayerCar_Script22.ForwardButtonPressed = true;
-			if(PlayerCar_Script22.ForwardButtonPressed == _true && PlayerCar_Script22.isParkingGear==_true)
+			if(PlayerCar_Script22.ForwardButtonPressed && PlayerCar_Script22.isParkingGear)
 			{
-				moveForward =_true;
+				moveForward = true;
 			}
-			else if(!PlayerCar_Script22.isParkingGear && PlayerCar_Script22.ForwardButtonPressed == _true)
+			else if(!PlayerCar_Script22.isParkingGear && PlayerCar_Script22.ForwardButtonPressed)
 			{
-				moveBackward =_true;
+				moveBackward = true;
 			}
 		}
 		// The backward button acts as a brake, not reverse, and keeps it on until this touch ends.
-		if(PlayerCar_Script22.btnBackwardRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script22.btnBackwardRect.Contains(guiPosition))
 		{
 			PlayerCar_Script22.isReversed = true;
-			if(PlayerCar_Script22.isReversed == _true)
+			if(PlayerCar_Script22.isReversed)
 			{
-				brake=_true;
+				brake = true;
 			}
 		}
-		if(PlayerCar_Script22.LeftbuttonRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script22.LeftbuttonRect.Contains(guiPosition))
 		{
 			PlayerCar_Script22.LeftButtonPressed = true;
-			if(PlayerCar_Script22.LeftButtonPressed == _true)
+			if(PlayerCar_Script22.LeftButtonPressed)
 			{
-				moveleft =_true;
+				moveleft = true;
 			}
 		}
-		if(PlayerCar_Script22.RightbuttonRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script22.RightbuttonRect.Contains(guiPosition))
 		{
 			PlayerCar_Script22.RightButtonPressed = true;
-			if(PlayerCar_Script22.RightButtonPressed == _true)
+			if(PlayerCar_Script22.RightButtonPressed)
 			{
-				moveright =_true;
+				moveright = true;
 			}
 		}
 
 		// The toggle is tested only when a touch begins, so one touch flips the gear once however
 		// long it is held.
-		if(PlayerCar_Script22.tglbtnParkingRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script22.tglbtnParkingRect.Contains(guiPosition))
 		{
 			if(!PlayerCar_Script22.isParkingGear)
 			{
@@ -100,15 +99,13 @@ public class TouchTracker {
 	}
 	
 	virtual public void Update(Touch touch) {
-		bool _true = true;
 		this.touch = touch;
-		Vector2 offsetFromCenter = new Vector2(touch.position.x, Screen.height - touch.position.y);
 		isDirty = true;
 		// If the gear flips while forward is held, the flags swap to moveBackward, and the block
 		// below then sets -0.9 in the same frame.
 		if(moveForward)
 		{
-			if(PlayerCar_Script22.isParkingGear == _true)
+			if(PlayerCar_Script22.isParkingGear)
 			{
 				PlayerCar_Script22.Accelration = 0.9f;
 			}
@@ -156,9 +153,8 @@ public class TouchTracker {
 
 	
 		// A brake of 1000 is reapplied on every Update until End clears it.
-		if(brake==_true)
+		if(brake)
 		{
-			PlayerCar_Script22.brakevaue = 1000;
 			PlayerCar_Script22.brakevaue = 1000;
 		}
 	}
@@ -207,7 +203,6 @@ public class TouchTracker {
 			brake = false;
 			PlayerCar_Script22.isReversed = false;
 			PlayerCar_Script22.brakevaue = 0;
-			PlayerCar_Script22.brakevaue = 0;
 		}
 		Vector2 distance = touch.position - firstTouch.position;
 		distance /= totalTime;  // convert to points/sec
@@ -250,47 +245,46 @@ public class TouchTracker1 {
 	}
 	virtual public void Begin(Touch touch) 
 	{
-		bool _true = true;
-		Vector2 offsetFromCenter = new Vector2(touch.position.x, Screen.height - touch.position.y);
-		if(PlayerCar_Script23.btnForwardRect.Contains(offsetFromCenter))
+		Vector2 guiPosition = new Vector2(touch.position.x, Screen.height - touch.position.y);
+		if(PlayerCar_Script23.btnForwardRect.Contains(guiPosition))
 		{
 			Debug.Log("forword button pressed");
 			PlayerCar_Script23.ForwardButtonPressed = true;
-			if(PlayerCar_Script23.ForwardButtonPressed == _true && PlayerCar_Script23.isParkingGear==_true)
+			if(PlayerCar_Script23.ForwardButtonPressed && PlayerCar_Script23.isParkingGear)
 			{
-				moveForward =_true;
+				moveForward = true;
 			}
-			else if(!PlayerCar_Script23.isParkingGear && PlayerCar_Script23.ForwardButtonPressed == _true)
+			else if(!PlayerCar_Script23.isParkingGear && PlayerCar_Script23.ForwardButtonPressed)
 			{
-				moveBackward =_true;
+				moveBackward = true;
 			}
 		}
-		if(PlayerCar_Script23.btnBackwardRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script23.btnBackwardRect.Contains(guiPosition))
 		{
 			PlayerCar_Script23.isReversed = true;
-			if(PlayerCar_Script23.isReversed == _true)
+			if(PlayerCar_Script23.isReversed)
 			{
-				brake=_true;
+				brake = true;
 			}
 		}
-		if(PlayerCar_Script23.LeftbuttonRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script23.LeftbuttonRect.Contains(guiPosition))
 		{
 			PlayerCar_Script23.LeftButtonPressed = true;
-			if(PlayerCar_Script23.LeftButtonPressed == _true)
+			if(PlayerCar_Script23.LeftButtonPressed)
 			{
-				moveleft =_true;
+				moveleft = true;
 			}
 		}
-		if(PlayerCar_Script23.RightbuttonRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script23.RightbuttonRect.Contains(guiPosition))
 		{
 			PlayerCar_Script23.RightButtonPressed = true;
-			if(PlayerCar_Script23.RightButtonPressed == _true)
+			if(PlayerCar_Script23.RightButtonPressed)
 			{
-				moveright =_true;
+				moveright = true;
 			}
 		}
 		
-		if(PlayerCar_Script23.tglbtnParkingRect.Contains(offsetFromCenter))
+		if(PlayerCar_Script23.tglbtnParkingRect.Contains(guiPosition))
 		{
 			if(!PlayerCar_Script23.isParkingGear)
 			{
@@ -304,13 +298,11 @@ public class TouchTracker1 {
 	}
 	
 	virtual public void Update(Touch touch) {
-		bool _true = true;
 		this.touch = touch;
-		Vector2 offsetFromCenter = new Vector2(touch.position.x, Screen.height - touch.position.y);
 		isDirty = true;
 		if(moveForward)
 		{
-			if(PlayerCar_Script23.isParkingGear == _true)
+			if(PlayerCar_Script23.isParkingGear)
 			{
 				PlayerCar_Script23.Accelration = 0.9f;
 			}
@@ -354,9 +346,8 @@ public class TouchTracker1 {
 		}
 		
 		
-		if(brake==_true)
+		if(brake)
 		{
-			PlayerCar_Script23.brakevaue = 1000;
 			PlayerCar_Script23.brakevaue = 1000;
 		}
 	}
@@ -400,7 +391,6 @@ public class TouchTracker1 {
 		{
 			brake = false;
 			PlayerCar_Script23.isReversed = false;
-			PlayerCar_Script23.brakevaue = 0;
 			PlayerCar_Script23.brakevaue = 0;
 		}
 		Vector2 distance = touch.position - firstTouch.position;

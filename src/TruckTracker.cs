@@ -51,7 +51,6 @@ public class TruckTracker
 	// Checks which on-screen control the touch started on
 	public virtual void Begin( Touch touch) 
 	{
-		bool Done = true;
 		// Touch y counts up from the bottom while the GUI rects count down from the top, so y is
 		// flipped before hit-testing.
 		Vector2 bPos = new Vector2(touch.position.x, Screen.height - touch .position.y);
@@ -64,15 +63,15 @@ public class TruckTracker
 			
 			PlayerCar_Script.ForwardButtonPressed = true;
 			// Forward drives only while isParkingGear is true; otherwise the same button reverses.
-			if(PlayerCar_Script.ForwardButtonPressed == Done && PlayerCar_Script.isParkingGear == Done)
+			if(PlayerCar_Script.ForwardButtonPressed && PlayerCar_Script.isParkingGear)
 				moveForward = true;
-			else if(!PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed == Done)
+			else if(!PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed)
 				moveBackward = true;
 		}
 		if(PlayerCar_Script.btnBackwardRect.Contains(bPos))
 		{
 			PlayerCar_Script.isReversed = true;
-			if(PlayerCar_Script.isReversed == Done)	
+			if(PlayerCar_Script.isReversed)	
 				brake = true; 
 		}
 		if(PlayerCar_Script.btnBoostRect.Contains (bPos))
@@ -96,7 +95,6 @@ public class TruckTracker
 	// Applies acceleration or braking while the touch is held
 	public virtual void Update( Touch touch ) 
 	{		
-		bool Done = true;
 		this.touch = touch;
 		
 		isDirty    = true;
@@ -104,7 +102,7 @@ public class TruckTracker
 		// The backward check runs after this one, so switching to reverse applies -0.9 in the same
 		// call.
 		if(moveForward)
-			if(PlayerCar_Script.isParkingGear == Done)
+			if(PlayerCar_Script.isParkingGear)
 				PlayerCar_Script.Accelration = 0.9f;
 			else 
 			{
@@ -122,7 +120,7 @@ public class TruckTracker
 				moveBackward = false;
 			}
 		// The brake value is rewritten on every update while the brake touch is held.
-		if(brake == Done)
+		if(brake)
 		{
 			PlayerCar_Script.brakevaue = 200;
 		}
@@ -154,7 +152,6 @@ public class TruckTracker
 		{
 			brake = false;
 			PlayerCar_Script.isReversed = false;
-			PlayerCar_Script.brakevaue = 0;
 			PlayerCar_Script.brakevaue = 0;
 		}
 		if(boost)
