@@ -44,10 +44,10 @@ public class CarHandling : MonoBehaviour {
 		float dt = Time.deltaTime;
 		
 		// Forward axis drives the rear wheel only; front wheel only steers.
-		float steerInput = Input.GetAxis("Vertical");
+		float throttleInput = Input.GetAxis("Vertical");
 		float steerDir = (Input.GetAxis ("Horizontal")*maxSteerAngle);
 		
-		backWheelCollider.motorTorque = steerInput * motorPower;
+		backWheelCollider.motorTorque = throttleInput * motorPower;
 		frontWheelCollider.steerAngle = steerDir;
 		
 		// Update wheel rotations
@@ -68,10 +68,9 @@ public class CarHandling : MonoBehaviour {
 			  transform.eulerAngles = yourEulerAngles;
 		
 		} else {
-			var tilt1= 0;
-			var yourEulerAngles1 = transform.eulerAngles;
-			  yourEulerAngles1.z = tilt1;
-			  transform.eulerAngles = yourEulerAngles1;
+			var yourEulerAngles = transform.eulerAngles;
+			  yourEulerAngles.z = 0;
+			  transform.eulerAngles = yourEulerAngles;
 		}
 	}
 }
