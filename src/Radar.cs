@@ -57,8 +57,8 @@ public class Radar : MonoBehaviour
 	{
 		// Nothing to centre the radar on yet.
 		if (centerObject == null) return;
-		BlipX = centerObject.transform.position.x * mapScale;
-		BlipY = centerObject.transform.position.z * mapScale;
+		BlipX = centerObject.position.x * mapScale;
+		BlipY = centerObject.position.z * mapScale;
 	 	// The background is offset by size/2.3 rather than size/2, so it sits slightly right of
 	 	// and below mapCenter.
 	 	GUI.DrawTexture(new Rect(mapCenter.x - (mapWidth / 2.3f), mapCenter.y - (mapHeight /2.3f), mapWidth, mapHeight), radarBG);
@@ -67,7 +67,7 @@ public class Radar : MonoBehaviour
 	
 	
 	// This function will draw the passed in texture rotated on the screen at the location of the gameobject * scale
-	public void drawBlip( GameObject go, object aTexture)
+	public void drawBlip( GameObject go, Texture aTexture)
 	{
 		Vector3 viewingPosition = centerObject.position; // position of the center object
 		Vector3 enemyPosition = go.transform.position; // get my Character (enemy) position.
@@ -79,10 +79,10 @@ public class Radar : MonoBehaviour
 		
 		// The angle is in degrees and is shifted by the vehicle's yaw, so blips turn with its
 		// heading instead of staying fixed to world axes.
-		float angle2 = (Mathf.Atan2(x,z) * (180 / Mathf.PI)) - 270 - centerObject.eulerAngles.y;
+		float angle = (Mathf.Atan2(x,z) * (180 / Mathf.PI)) - 270 - centerObject.eulerAngles.y;
 	
-		BlipX = theDistance * Mathf.Cos(angle2 * (Mathf.PI/180));
-		BlipY = theDistance * Mathf.Sin(angle2 * (Mathf.PI/180));
+		BlipX = theDistance * Mathf.Cos(angle * (Mathf.PI/180));
+		BlipY = theDistance * Mathf.Sin(angle * (Mathf.PI/180));
 		
 		BlipX *= mapScale;
 		BlipY *= mapScale;
@@ -95,23 +95,19 @@ public class Radar : MonoBehaviour
 
 		// Each blip is a 4x4 pixel square whose top-left corner sits at the scaled offset from
 		// mapCenter.
-		GUI.DrawTexture(new Rect(mapCenter.x + BlipX, mapCenter.y + BlipY, 4, 4), (Texture)aTexture);
+		GUI.DrawTexture(new Rect(mapCenter.x + BlipX, mapCenter.y + BlipY, 4, 4), aTexture);
 		
 	}
 
 	
 	public void DrawBlipsForEnemies ()
 	{
-		GameObject[] wp = null;
-		wp = GameObject.FindGameObjectsWithTag(enemyTag);
-		
-		Texture tex = blip;
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag(enemyTag);
 		
 			// An empty tag search draws no blips, and every blip uses the same texture.
-			for (int i = 0; i < wp.Length; i++)
+			for (int i = 0; i < enemies.Length; i++)
 			{
-				tex = blip;
-				drawBlip(wp[i], tex);
+				drawBlip(enemies[i], blip);
 		 	}
 		
 	}
