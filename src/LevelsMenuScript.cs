@@ -123,20 +123,20 @@ public class LevelsMenuScript : MonoBehaviour
 		
 		labels.normal.textColor = Color.yellow;
 		// The font size is the shorter screen side divided by 15. For example, 720 / 15 = 48.
-		labels.fontSize = (int)GetFontSize(15f);
+		labels.fontSize = GetFontSize(15f);
 		labels.alignment		=	TextAnchor.MiddleCenter;
 		labels.font = (Font)(Resources.Load("28 Days Later_0",typeof(Font)));
 		
 		
 		// The layout is authored for an 800x480 reference screen and scaled to the real one.
-		menuPos = new Rect(0, 0, GetWidth(800f), GetHeight((int)480f));
-		backgroundScreenPos1 = new Rect(0, 0, GetWidth(800f), GetHeight((int)480f));
+		menuPos = new Rect(0, 0, GetWidth(800f), GetHeight(480));
+		backgroundScreenPos1 = new Rect(0, 0, GetWidth(800f), GetHeight(480));
 		
 		
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-        w = Screen.width*1f;
-		h = Screen.height*1f;
+        w = Screen.width;
+		h = Screen.height;
 		
 		// Level 1 is unlocked on every start, so a fresh install always has a playable level.
 		PlayerPrefs.SetInt("LockedLevel1", 1);
@@ -190,7 +190,6 @@ public class LevelsMenuScript : MonoBehaviour
 		// A missing key reads as 0. Thresholds 10, 30 and 50 give one, two and three stars.
 		int stars = PlayerPrefs.GetInt("level"+level);//number of stars
 		bool locked;
-		locked = default(bool);
 		// A level counts as unlocked only when its saved flag is non-zero; a missing key means
 		// locked.
 		if (PlayerPrefs.GetInt("LockedLevel"+level) == 0)//check locked variable for given level 
@@ -263,7 +262,7 @@ public class LevelsMenuScript : MonoBehaviour
 	
 	public void OnGUI()
     {
-		GUI.DrawTexture(backgroundScreenPos1, (Texture)backgroundScreen1);
+		GUI.DrawTexture(backgroundScreenPos1, backgroundScreen1);
 		
 		// The skin is set before MapMenu draws its buttons. OnGUI may run several times per frame,
 		// so everything here is redrawn each pass.
@@ -286,7 +285,7 @@ public class LevelsMenuScript : MonoBehaviour
 				// The integer math truncates to a whole percent first. For example,
 				// GetHeight(135): 13500/480 = 28, so a 720 px height gives 201 instead of 202.5.
 				int defaultHight = (value * 100) / 480;
-				return  (int)(Screen.height * defaultHight) / 100;
+				return  Screen.height * defaultHight / 100;
 		}
 		public int GetWidth(float value) 
 		{ 	
