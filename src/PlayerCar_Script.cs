@@ -168,7 +168,7 @@ public class PlayerCar_Script : MonoBehaviour
 		AdsManager.ShowBanner();
 		PlayerPrefs.SetInt("Intertial", 1);
 		PlayerPrefs.Save();
-		((Behaviour)this.GetComponent(typeof(dumpertuchsteering))).enabled = false;
+		GetComponent<dumpertuchsteering>().enabled = false;
 		// Moves the centre of mass 1.5 units down and 0.1 forward, which makes the truck harder to
 		// tip over.
 		this.GetComponent<Rigidbody>().centerOfMass = this.GetComponent<Rigidbody>().centerOfMass + new Vector3(0,  - 1.5f, 0.1f);
@@ -313,10 +313,9 @@ public class PlayerCar_Script : MonoBehaviour
 		TruckTracker tracker;
 		// Clean runs first, then each live touch updates its tracker or starts one. Trackers left
 		// not dirty have lost their finger.
-		foreach (TruckTracker _tracker_ in this.trackers)
+		foreach (TruckTracker item in this.trackers)
 		{
-			tracker = _tracker_;
-			tracker.Clean();
+			item.Clean();
 		}
 		foreach (Touch touch in Input.touches)
 		{
@@ -361,7 +360,7 @@ public class PlayerCar_Script : MonoBehaviour
 				FrontLeftWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * Accelration;
 				FrontRightWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * Accelration;
 			}
-			((Behaviour)this.GetComponent(typeof(dumpertuchsteering))).enabled = true;
+			GetComponent<dumpertuchsteering>().enabled = true;
 			// Each unit of xAxis turns the wheels 10 degrees.
 			FrontLeftWheel.steerAngle = 10 * xAxis;
 			FrontRightWheel.steerAngle = 10 * xAxis;
@@ -619,7 +618,7 @@ public class PlayerCar_Script : MonoBehaviour
 	{
 		if (dialog == gDialogs.Success)
 		{
-			GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), TitleTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), TitleTexture);
 			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("main manu");
@@ -637,7 +636,7 @@ public class PlayerCar_Script : MonoBehaviour
 		{
 			if (dialog == gDialogs.Crashed)
 			{
-				GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), levelfailedtxture);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), levelfailedtxture);
 				if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, RestartButtonStyle))
 				{
 					Application.LoadLevel(Application.loadedLevelName);
@@ -665,7 +664,7 @@ public class PlayerCar_Script : MonoBehaviour
 				{
 					if (dialog == gDialogs.Paused)
 					{
-						GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), LevelPausedTexture);
+						GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), LevelPausedTexture);
 						// Resume restores play but leaves isheyzapAds false.
 						if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, ResumeButtonStyle))
 						{

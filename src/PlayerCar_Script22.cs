@@ -484,7 +484,7 @@ public class PlayerCar_Script22 : MonoBehaviour {
 	public virtual void  ShowDialog ( eDialogs dialog  ){
 		if (dialog == eDialogs.Success) {
 		
-			GUI.DrawTexture (new Rect (0, 0, Screen.width * 1, Screen.height * 1),TitleTexture);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height),TitleTexture);
 			
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty,LevelsButtonStyle)) 
 			Application.LoadLevel ("main manu");
@@ -496,7 +496,7 @@ public class PlayerCar_Script22 : MonoBehaviour {
 			
 		} else if (dialog == eDialogs.Crashed) {
 			
-			 GUI.DrawTexture(new Rect(0,0, Screen.width*1, Screen.height*1), levelfailedtxture);
+			 GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), levelfailedtxture);
 			if (GUI.Button (new Rect (Screen.width * 0.35f, Screen.height * 0.44f, Screen.width * 0.12f,Screen.height *0.2f), string.Empty,RestartButtonStyle)) 
 			Application.LoadLevel (Application.loadedLevelName);
 			if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f),string.Empty, LevelsButtonStyle)) 
@@ -511,7 +511,7 @@ public class PlayerCar_Script22 : MonoBehaviour {
 		} 
 		else if (dialog == eDialogs.Paused) {
 			
-			 GUI.DrawTexture(new Rect(0,0, Screen.width*1, Screen.height*1), LevelPausedTexture);
+			 GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), LevelPausedTexture);
 			// Resume restores the time scale and restarts the idle clip that was stopped when the
 			// pause began.
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f),string.Empty, ResumeButtonStyle)) {
@@ -591,19 +591,13 @@ public class PlayerCar_Script22 : MonoBehaviour {
 	}
 	
 	public virtual int GetHeight ( float value  ){
-		float temp;
-		float temp1;
 		// Example: GetHeight(160) on a 960-high screen is 33.3% of the height, which gives 320.
-		temp = ((value * 100) / 480);
-		temp1 = ((Screen.height * temp) / 100);
-		return (int)temp1;
+		float percent = (value * 100) / 480;
+		return (int)((Screen.height * percent) / 100);
 	}
 	
 	public virtual int GetWidth ( float value  ){
-		float temp;
-		float temp1;
-		temp = ((value * 100) / 800);
-		temp1 = ((Screen.width * temp) / 100);
-		return (int)temp1;
+		float percent = (value * 100) / 800;
+		return (int)((Screen.width * percent) / 100);
 	}
 }

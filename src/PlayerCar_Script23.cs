@@ -131,10 +131,10 @@ public class PlayerCar_Script23 : MonoBehaviour
 		PlayerPrefs.Save();
 		// Setting the centre of mass 1.5 units below the body origin makes the car harder to tip
 		// over.
-		float TorqueAmmount01 = -1.5f;
-		Vector3 temp = GetComponent<Rigidbody>().centerOfMass;
-		temp.y = TorqueAmmount01;
-		GetComponent<Rigidbody>().centerOfMass = temp;
+		float newCOM = -1.5f;
+		Vector3 COM = GetComponent<Rigidbody>().centerOfMass;
+		COM.y = newCOM;
+		GetComponent<Rigidbody>().centerOfMass = COM;
 		// Time.timeScale is global and stays at 0 after a dialog loads a scene, so it must be set
 		// back to 1 here.
 		Time.timeScale = 1;
@@ -414,7 +414,7 @@ public class PlayerCar_Script23 : MonoBehaviour
 		}
 		// Running out of time is treated as a crash and shows the failed dialog.
 		if (startTime < timeDuration)
-			GUI.Box (new Rect (0.46f * ScreenWidth, 0.028f * ScreenHeight, 0.2f * ScreenWidth, 0.022f * ScreenHeight), "Time  " + TimerFormat.FormatTime ((int)Etimer), labels);
+			GUI.Box (new Rect (0.46f * ScreenWidth, 0.028f * ScreenHeight, 0.2f * ScreenWidth, 0.022f * ScreenHeight), "Time  " + TimerFormat.FormatTime (Etimer), labels);
 		else
 			isCrashed = true;
 
@@ -467,7 +467,7 @@ public class PlayerCar_Script23 : MonoBehaviour
 	public virtual void ShowDialog(eDialogs2 dialog)
 	{
 		if (dialog == eDialogs2.Success) {
-			GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), TitleTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), TitleTexture);
 
 			//*****************LevelsButton********************
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, LevelsButtonStyle))
@@ -481,7 +481,7 @@ public class PlayerCar_Script23 : MonoBehaviour
 
 		} else if (dialog == eDialogs2.Crashed) {
 			
-			GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), levelfailedtxture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), levelfailedtxture);
 			//****************RestartButton**********************
 			if (GUI.Button (new Rect (Screen.width * 0.35f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, RestartButtonStyle)) {
 				Application.LoadLevel (Application.loadedLevelName);
@@ -501,7 +501,7 @@ public class PlayerCar_Script23 : MonoBehaviour
 		}
 		else if (dialog == eDialogs2.Paused) {
 
-			GUI.DrawTexture(new Rect(0, 0, Screen.width * 1, Screen.height * 1), LevelPausedTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), LevelPausedTexture);
 			//*****************ResumeButton********************
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.44f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, ResumeButtonStyle)) {
 				// Resume undoes the pause steps: it shows the banner, restores timeScale 1 and
