@@ -1,9 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Saved selections are integers, so inserting a member shifts existing editor choices.
+/// </summary>
 [System.Serializable]
 public enum eDialogs {
-	/// <summary>
-	/// Saved selections are integers, so inserting a member shifts existing editor choices.
-	/// </summary>
 	Success, Crashed, TimeOver, Paused
 }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// play is 0, so an unassigned field of this type reads as play.
+/// </summary>
 [System.Serializable]
 public enum egamestate{
-	/// <summary>
-	/// play is 0, so an unassigned field of this type reads as play.
-	/// </summary>
 	play,nonplay
 }
